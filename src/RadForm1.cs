@@ -306,8 +306,8 @@ namespace TestGroupingAndPaging
                         e.CellElement.FlipText = true;
                     }
 
-                    // Every column header gets a new 10pt Segoe UI font on each formatting pass.
-                    e.CellElement.Font = new Font("Segoe UI", 10f);
+                    // Every column header gets a 10pt Segoe UI font, made only when its size is not 10.
+                    if (e.CellElement.Font.Size != 10) e.CellElement.Font = new Font("Segoe UI", 10f);
                 }
             }
         }
@@ -323,7 +323,7 @@ namespace TestGroupingAndPaging
 
                 // Only headers with a group attached are resized. The match is on the group name,
                 // ignoring case, so "FlashList" becomes 14pt and the three day-range groups become
-                // 12pt.
+                // 12pt. A new font is made only when the size differs.
                 if (objColGroup.Group != null)
                 {
                     string strGroupName = objColGroup.Name;
@@ -331,19 +331,19 @@ namespace TestGroupingAndPaging
                     switch (strGroupName.ToUpper())
                     {
                         case "FLASHLIST":
-                            e.CellElement.Font = new Font(e.CellElement.Font.FontFamily, 14f);
+                            if (e.CellElement.Font.Size != 14f) e.CellElement.Font = new Font(e.CellElement.Font.FontFamily, 14f);
                             e.CellElement.TextAlignment = ContentAlignment.MiddleCenter;
                             break;
                         case "LAST7DAYS":
-                            e.CellElement.Font = new Font(e.CellElement.Font.FontFamily, 12f);
+                            if (e.CellElement.Font.Size != 12f) e.CellElement.Font = new Font(e.CellElement.Font.FontFamily, 12f);
                             e.CellElement.TextAlignment = ContentAlignment.MiddleCenter;
                             break;
                         case "LAST30DAYS":
-                            e.CellElement.Font = new Font(e.CellElement.Font.FontFamily, 12f);
+                            if (e.CellElement.Font.Size != 12f) e.CellElement.Font = new Font(e.CellElement.Font.FontFamily, 12f);
                             e.CellElement.TextAlignment = ContentAlignment.MiddleCenter;
                             break;
                         case "LAST90DAYS":
-                            e.CellElement.Font = new Font(e.CellElement.Font.FontFamily, 12f);
+                            if (e.CellElement.Font.Size != 12f) e.CellElement.Font = new Font(e.CellElement.Font.FontFamily, 12f);
                             e.CellElement.TextAlignment = ContentAlignment.MiddleCenter;
                             break;
                     }
@@ -625,9 +625,10 @@ namespace TestGroupingAndPaging
             gridFlashList.GridViewElement.TableElement.VScrollBar.ThumbElement.MinSize = new Size(20, 0);
             gridFlashList.GridViewElement.TableElement.VScrollBar.ThumbElement.FitToSizeMode = RadFitToSizeMode.FitToParentBounds;
 
-            // The dictionary is a field and is never cleared here. When data is loaded again, a
-            // spot name that is already present keeps its old counts, and the rank width is based
-            // on every name loaded so far. Spot names are matched without regard to case.
+            // The dictionary is cleared on each load, so the counts, the ranks and the rank width
+            // come from this data set alone. Spot names are matched without regard to case.
+            mcolCustomGroupSpotName.Clear();
+
             foreach (DataRow DR in objSpotNameDataTable.Rows)
             {
                 string strSpotName = DR["SpotName"].ToString();
