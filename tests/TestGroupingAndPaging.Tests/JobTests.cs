@@ -190,7 +190,7 @@ namespace TestGroupingAndPaging.Tests
         }
 
         [Fact]
-        public void LoadAgain_KeepsOneGroupingAndRanksOverEverySpotNameLoaded()
+        public void LoadAgain_KeepsOneGroupingAndRanksOnlyTheDataSetLoaded()
         {
             LoadDataSet(false);
             LoadDataSet(true);
@@ -201,17 +201,8 @@ namespace TestGroupingAndPaging.Tests
 
             Assert.Single(Grid.GroupDescriptors);
             Assert.Equal(first, again);
-
-            // The ranks and their width come from the 250 spot names loaded so far.
-            var large = Fractions("LargeFlashListBySpotName");
-            var ranked = large.OrderByDescending(f => f.Value).Select(f => f.Key).ToList();
-            Assert.Equal(12, again.Count);
-            foreach (string text in again)
-            {
-                Match match = Regex.Match(text, @"^(\d{3})\. (\S+) ");
-                Assert.True(match.Success, text);
-                Assert.Equal(large[match.Groups[2].Value], large[ranked[int.Parse(match.Groups[1].Value) - 1]]);
-            }
+            // The ranks and their width come from the smaller set's 12 spot names, not the 250 loaded before.
+            AssertRanked(again, Fractions("FlashListBySpotName"), "00");
         }
     }
 }
