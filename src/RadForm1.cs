@@ -132,8 +132,6 @@ namespace TestGroupingAndPaging
                 SpotName objSpotName = mcolCustomGroupSpotName[strSpotName];
 
                 double dblFlashPercentage = objSpotName.FlashPercentage();
-                double dblPercentOfAllExpulsions7 = objSpotName.PercentOfAllExpulsions7;
-                double dblPercentOfAllWelds7 = objSpotName.PercentOfAllWelds7;
                 int intRank = objSpotName.Rank;
                 string strRankPaded = intRank.ToString(strRankPad);
 
@@ -164,12 +162,9 @@ namespace TestGroupingAndPaging
             // The sender is cast directly, which throws on any other type, so the null check that
             // follows never catches a wrong type.
             GridHeaderCellElement objCell = (GridHeaderCellElement)sender;
-            DataTable objDataTable = new DataTable();
 
             if (objCell != null)
             {
-                GridViewColumn objColumn = objCell.ColumnInfo;
-
                 // Column-group header cells use the group font sizes and skip the per-field layout
                 // below.
                 if (objCell.ColumnInfo is GridViewGroupColumn)
@@ -178,7 +173,6 @@ namespace TestGroupingAndPaging
                 }
                 else
                 {
-                    string strText = objCell.Text.ToUpper();
                     string strFieldName = objCell.ColumnInfo.Name.ToUpper();
                     bool blnIsGroupColumn = false;
 
@@ -460,7 +454,7 @@ namespace TestGroupingAndPaging
                     case "PCTOFALLWELDS90":
                         double dblValue = 0;
 
-                        if (double.TryParse(((object)objCell.Value).ToString(), out dblValue)) objCell.Text = dblValue.ToString("P");
+                        if (double.TryParse(objCell.Value.ToString(), out dblValue)) objCell.Text = dblValue.ToString("P");
                         break;
                 }
 
