@@ -355,7 +355,7 @@ namespace TestGroupingAndPaging
             if (objCell != null)
             {
                 //Clear Image
-                switch (objCell.ColumnInfo.FieldName.ToUpper())
+                switch (strFieldName)
                 {
                     case "SPOTNAME":
                         break;
@@ -369,7 +369,7 @@ namespace TestGroupingAndPaging
                 }
 
                 //Set Foreground color for column
-                switch (objCell.ColumnInfo.FieldName.ToUpper())
+                switch (strFieldName)
                 {
                     case "SPOTNAME":
                         break;
@@ -407,7 +407,7 @@ namespace TestGroupingAndPaging
                         break;
                 }
 
-                switch (objCell.ColumnInfo.FieldName.ToUpper())
+                switch (strFieldName)
                 {
                     case "AREA":
                         e.CellElement.TextAlignment = ContentAlignment.MiddleCenter;
@@ -441,7 +441,7 @@ namespace TestGroupingAndPaging
                 // Percentage cells hold fractions and show them in "P" format, so 0.025 appears as
                 // 2.50 %. Values that cannot be parsed keep the text the grid gave them. A null
                 // value would throw at ToString.
-                switch (objCell.ColumnInfo.FieldName.ToUpper())
+                switch (strFieldName)
                 {
                     case "EXPULSIONPCT7":
                     case "PCTOFALLEXPULSIONS7":
