@@ -477,12 +477,12 @@ namespace TestGroupingAndPaging
             objColumnGroupsView.ColumnGroups[0].Rows.Add(new Telerik.WinControls.UI.GridViewColumnGroupRow());
             FakeColumnGroup.RowSpan = 2;
 
-            var groupF = new Telerik.WinControls.UI.GridViewColumnGroup("Flash List", "FlashList");
+            var groupFlashList = new Telerik.WinControls.UI.GridViewColumnGroup("Flash List", "FlashList");
 
-            objColumnGroupsView.ColumnGroups.Add(groupF);
+            objColumnGroupsView.ColumnGroups.Add(groupFlashList);
             objColumnGroupsView.ColumnGroups[1].Rows.Add(new Telerik.WinControls.UI.GridViewColumnGroupRow());
             objColumnGroupsView.ColumnGroups[1].Rows.Add(new Telerik.WinControls.UI.GridViewColumnGroupRow());
-            groupF.RowSpan = 2;
+            groupFlashList.RowSpan = 2;
 
             var groupAreaRobotSpotNameSeriesExt = new Telerik.WinControls.UI.GridViewColumnGroup("", "AreaRobotSpotNameSeriesExtension");
 
@@ -628,7 +628,7 @@ namespace TestGroupingAndPaging
                 string strSpotName = DR["SpotName"].ToString();
                 // The unboxing casts require these columns to hold Int64 values. Any other numeric
                 // type, or DBNull, throws InvalidCastException.
-                long flshWelds7 = (long)DR["FlashWelds7"];
+                long flashWelds7 = (long)DR["FlashWelds7"];
                 long totalWelds7 = (long)DR["TotalWelds7"];
 
                 if (mcolCustomGroupSpotName.ContainsKey(strSpotName) == false)
@@ -637,7 +637,7 @@ namespace TestGroupingAndPaging
 
                     objSpotName.Name = strSpotName;
                     objSpotName.WeldCount7 = totalWelds7;
-                    objSpotName.FlashWeldCount7 = flshWelds7;
+                    objSpotName.FlashWeldCount7 = flashWelds7;
 
                     mcolCustomGroupSpotName.Add(strSpotName, objSpotName);
                 }
